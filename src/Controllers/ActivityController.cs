@@ -1,0 +1,48 @@
+using VALNEVIK.AccountRight.API.Version2.Contracts;
+
+namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    using VALNEVIK.AccountRight.API.Core.Configuration;
+    using VALNEVIK.AccountRight.API.Core.Controllers;
+    using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
+    using VALNEVIK.AccountRight.API.Core.DomainMgmt;
+    using VALNEVIK.AccountRight.API.Core.Interfaces;
+    using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
+    using VALNEVIK.AccountRight.API.Core.Interfaces.Repositories.Resource;
+    using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
+
+    /// <summary>
+    /// The activity controller.
+    /// </summary>
+    /// <remarks>
+    /// Uses the Activity table in the repository.
+    /// </remarks>
+    [AuthoriseResource("TimeBillingActivity")]
+    [Serializable]
+    public class ActivityController : MutableBaseController<Activity>
+    {
+        /// <summary>
+        /// Initialises a new instance of the <see cref="ActivityController"/> class.
+        /// </summary>
+        /// <param name="configuration"> The configuration.  </param>
+        /// <param name="requestContext">The request context.  </param>
+        /// <param name="huxleyDomainManager">The huxley domain manager</param>
+        /// <param name="requestLogWriter">The request log writer.</param>
+        public ActivityController(IApiConfiguration configuration, IApiRequestContext requestContext, IHuxleyDomainManager huxleyDomainManager, IApiRequestLogWriter requestLogWriter)
+            : base(configuration, requestContext, huxleyDomainManager, requestLogWriter)
+        {
+        }
+
+        /// <summary>Initializes a new instance of the <see cref="ActivityController"/> class for testing purposes.</summary>
+        /// <param name="info">The config.</param>
+        /// <param name="context">The request context.</param>
+        [ExcludeFromCoverage("Null Implementation")]
+        protected ActivityController(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

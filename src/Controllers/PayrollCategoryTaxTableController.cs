@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.Serialization;
+
+using VALNEVIK.AccountRight.API.Core.Configuration;
+using VALNEVIK.AccountRight.API.Core.Controllers;
+using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
+using VALNEVIK.AccountRight.API.Core.DomainMgmt;
+using VALNEVIK.AccountRight.API.Core.Interfaces;
+using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
+using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
+using VALNEVIK.AccountRight.API.Version2.Contracts;
+
+namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
+{
+    /// <summary>
+    ///     PayrollCategoryTaxTableController
+    /// </summary>
+    [AuthoriseResource(resource: "PayrollTaxTable")]
+    [Serializable]
+    public class PayrollCategoryTaxTableController : ReadableBaseController<PayrollCategoryTaxTable>
+    {
+        /// <summary>
+        /// Initialise an instance of PayrollCategoryTaxTableController from serialized data
+        /// </summary>
+        /// <param name="info">Serialization Info</param>
+        /// <param name="context">Streaming Context</param>
+        [ExcludeFromCoverage("Null Implementation")]
+        protected PayrollCategoryTaxTableController(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Initialise an instance of PayrollCategoryTaxTableController
+        /// </summary>
+        /// <param name="configuration">API Configuration Options</param>
+        /// <param name="requestContext">Request Context</param>
+        /// <param name="huxleyDomainManager">Domain Manager</param>
+        /// <param name="requestLogWriter">RequestLogWriter</param>
+        public PayrollCategoryTaxTableController(IApiConfiguration configuration, IApiRequestContext requestContext, IHuxleyDomainManager huxleyDomainManager, IApiRequestLogWriter requestLogWriter)
+            : base(configuration, requestContext, huxleyDomainManager, requestLogWriter)
+        {
+        }
+    }
+}

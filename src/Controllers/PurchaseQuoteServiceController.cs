@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.Serialization;
+using System.Net.Http;
+using System.Web.Http;
+using VALNEVIK.AccountRight.API.Core;
+using VALNEVIK.AccountRight.API.Core.AspNet;
+using VALNEVIK.AccountRight.API.Core.Configuration;
+using VALNEVIK.AccountRight.API.Core.Controllers;
+using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
+using VALNEVIK.AccountRight.API.Core.DomainMgmt;
+using VALNEVIK.AccountRight.API.Core.Interfaces;
+using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
+using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
+using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
+using VALNEVIK.AccountRight.API.Version2.Contracts;
+using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
+using VALNEVIK.AccountRight.API.Version2.Controllers.Sorting;
+
+namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
+{
+    /// <summary>
+    /// An OData controller for dealing with versionless Purchase Quote Service
+    /// This API is available in Consumer and Professional edition 2015.3 and later.
+    /// Via Purchases -> Purchase Quote
+    /// </summary>
+    [Serializable]
+    [AuthoriseResource("PurchaseQuoteService")]
+    public class PurchaseQuoteServiceController : DocumentOnlyController<PurchaseQuoteService>
+    {
+        /// <summary>
+        /// Deserialisation constructor kept for the Serializable attribute; it only passes the info
+        /// and context to the base. The runtime locates it by signature, so renaming parameters is
+        /// fine but changing their types is not.
+        /// </summary>
+        [ExcludeFromCoverage("Null Implementation")]
+        protected PurchaseQuoteServiceController(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+
+        }
+
+        /// <summary>
+        /// Constructor for the PurchaseQuoteServiceController class
+        /// </summary>
+        /// <param name="configuration"></param>
+        /// <param name="requestContext"></param>
+        /// <param name="huxleyDomainManager"></param>
+        [ExcludeFromCoverage("Null Implementation")]
+        public PurchaseQuoteServiceController(IApiConfiguration configuration, IApiRequestContext requestContext, IHuxleyDomainManager huxleyDomainManager, IApiRequestLogWriter requestLogWriter, IPdfConverter pdfConverter)
+            : base(configuration, requestContext, huxleyDomainManager, requestLogWriter, pdfConverter)
+        {
+
+        }
+
+    }
+}

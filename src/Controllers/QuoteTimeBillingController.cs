@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.Serialization;
+using System.Net.Http;
+using System.Web.Http;
+using VALNEVIK.AccountRight.API.Core;
+using VALNEVIK.AccountRight.API.Core.AspNet;
+using VALNEVIK.AccountRight.API.Core.Configuration;
+using VALNEVIK.AccountRight.API.Core.Controllers;
+using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
+using VALNEVIK.AccountRight.API.Core.DomainMgmt;
+using VALNEVIK.AccountRight.API.Core.Interfaces;
+using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
+using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
+using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
+using VALNEVIK.AccountRight.API.Version2.Contracts;
+using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
+using VALNEVIK.AccountRight.API.Version2.Controllers.Sorting;
+
+namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
+{
+    /// <summary>
+    ///     An OData controller for dealing with versionless Quote Time Billing
+    ///     This API is available in Professional edition 2015.3 and later. 
+    ///     Via Sales -> Quotes
+    /// </summary>
+    [Serializable]
+    [AuthoriseResource("SaleQuoteTimeBilling")]
+    public class QuoteTimeBillingController : DocumentOnlyController<QuoteTimeBilling>
+    {
+        /// <summary>
+        /// Deserialisation constructor required by Serializable; it forwards unchanged. The
+        /// authorised resource is SaleQuoteTimeBilling, which must match the permission name
+        /// exactly.
+        /// </summary>
+        [ExcludeFromCoverage("Null Implementation")]
+        protected QuoteTimeBillingController(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+
+        }
+
+        /// <summary>
+        ///     Constructor for the QuoteTimeBillingController class
+        /// </summary>
+        /// <param name="configuration"></param>
+        /// <param name="requestContext"></param>
+        /// <param name="huxleyDomainManager"></param>
+        public QuoteTimeBillingController(IApiConfiguration configuration, IApiRequestContext requestContext, IHuxleyDomainManager huxleyDomainManager, IApiRequestLogWriter requestLogWriter, IPdfConverter pdfConverter)
+            : base(configuration, requestContext, huxleyDomainManager, requestLogWriter, pdfConverter)
+        {
+
+        }
+
+    }
+}
