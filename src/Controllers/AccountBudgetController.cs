@@ -14,7 +14,6 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
     using VALNEVIK.AccountRight.API.Core.DomainMgmt;
     using VALNEVIK.AccountRight.API.Core.Interfaces;
     using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
-    using VALNEVIK.AccountRight.API.Core.Interfaces.Repositories.Resource;
     using VALNEVIK.AccountRight.API.Core.Utilities.Diagnostics;
     using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
     using VALNEVIK.AccountRight.API.Version2.Contracts;
@@ -167,7 +166,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             var response = this.Proxy.Put(this.Request.RequestUri, requestBody, generateUris, contentType, context, out locationLocation);
 
             // With returnBody false the response carries no message body, only status and headers.
-            var responseMessage = CreateResponseMessage(response, GetMediaType(contentType), returnMessageBody: returnBody);
+            var responseMessage = CreateResponseMessage(response, GetMediaType(contentType), returnBody: returnBody);
             responseMessage.Headers.Location = locationLocation;
 
             return responseMessage;

@@ -11,7 +11,6 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
     using VALNEVIK.AccountRight.API.Core.DomainMgmt;
     using VALNEVIK.AccountRight.API.Core.Interfaces;
     using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
-    using VALNEVIK.AccountRight.API.Core.Interfaces.Repositories.Resource;
     using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Runtime.Serialization;
 
-using VALNEVIK.AccountRight.API.Adapter.Common;
 using VALNEVIK.AccountRight.API.Core;
 using VALNEVIK.AccountRight.API.Core.Configuration;
 using VALNEVIK.AccountRight.API.Core.Controllers;

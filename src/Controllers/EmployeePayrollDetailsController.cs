@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-using VALNEVIK.AccountRight.API.Adapter.Common;
 using VALNEVIK.AccountRight.API.Core.Configuration;
 using VALNEVIK.AccountRight.API.Core.Controllers;
 using VALNEVIK.AccountRight.API.Core.Controllers.Version2;

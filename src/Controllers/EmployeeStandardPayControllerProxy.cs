@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using VALNEVIK.AccountRight.API.Adapter.Common;
 using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
 using VALNEVIK.AccountRight.API.Core.Domain;
 using VALNEVIK.AccountRight.API.Core.Interfaces;

@@ -6,7 +6,6 @@ using VALNEVIK.AccountRight.API.Core;
 using VALNEVIK.AccountRight.API.Core.Configuration;
 using VALNEVIK.AccountRight.API.Core.Controllers;
 using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
-using VALNEVIK.AccountRight.API.Core.Domain.Validation;
 using VALNEVIK.AccountRight.API.Core.DomainMgmt;
 using VALNEVIK.AccountRight.API.Core.Interfaces;
 using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;

@@ -11,10 +11,8 @@ using VALNEVIK.AccountRight.API.Core.DomainMgmt;
 using VALNEVIK.AccountRight.API.Core.Interfaces;
 using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
 using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
-using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
 using VALNEVIK.AccountRight.API.Version2.Contracts;
 using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
-using VALNEVIK.AccountRight.API.Version2.Controllers.Sorting;
 
 namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Web.Http;
-using System.Web.OData;
 using VALNEVIK.AccountRight.API.Core;
 using VALNEVIK.AccountRight.API.Core.AspNet;
 using VALNEVIK.AccountRight.API.Core.Configuration;
@@ -12,9 +11,7 @@ using VALNEVIK.AccountRight.API.Core.DomainMgmt;
 using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
 using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
 using VALNEVIK.AccountRight.API.Version2.Contracts;
-using VALNEVIK.AccountRight.API.Version2.Controllers.ODataQuery;
 using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
-using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
 
 namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 {

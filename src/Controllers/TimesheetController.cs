@@ -11,7 +11,6 @@ using VALNEVIK.AccountRight.API.Core.Domain;
 using VALNEVIK.AccountRight.API.Core.DomainMgmt;
 using VALNEVIK.AccountRight.API.Core.Interfaces;
 using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
-using VALNEVIK.AccountRight.API.Core.Utilities;
 using VALNEVIK.AccountRight.API.Core.Utilities.Diagnostics;
 using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
 using VALNEVIK.AccountRight.API.Version2.Contracts;

@@ -11,8 +11,6 @@ using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
 using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
 using VALNEVIK.AccountRight.API.Version2.Contracts;
 using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
-using VALNEVIK.AccountRight.API.Version2.Controllers.Sorting;
-using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
 
 namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 {

@@ -7,16 +7,11 @@ using VALNEVIK.AccountRight.API.Core.Controllers;
 using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
 using VALNEVIK.AccountRight.API.Core.Domain;
 using VALNEVIK.AccountRight.API.Core.DomainMgmt;
-using VALNEVIK.AccountRight.API.Core.HuxleyServices;
 using VALNEVIK.AccountRight.API.Core.Interfaces;
 using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
 using VALNEVIK.AccountRight.API.Core.Utilities.Extensions;
-using VALNEVIK.AccountRight.API.Core.Utilities.Linq;
 using VALNEVIK.AccountRight.API.Version2.Contracts;
-using VALNEVIK.AccountRight.API.Version2.Controllers.ODataQuery;
 using VALNEVIK.AccountRight.API.Version2.Controllers.Proxies;
-using VALNEVIK.AccountRight.API.Version2.Controllers.Sorting;
-using VALNEVIK.AccountRight.API.Version2.Controllers.Validation;
 
 namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 {

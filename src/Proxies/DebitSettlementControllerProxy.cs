@@ -3,7 +3,6 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 	using System;
 	using System.Net.Http;
 
-	using global::VALNEVIK.AccountRight.API.Adapter.Common;
 
 	using VALNEVIK.AccountRight.API.Core;
 	using VALNEVIK.AccountRight.API.Core.Controllers.Version2;

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Web.Http.Routing;
-using VALNEVIK.AccountRight.API.Adapter.Common;
 using VALNEVIK.AccountRight.API.Core.Controllers;
 using VALNEVIK.AccountRight.API.Core.Controllers.Version2;
 using VALNEVIK.AccountRight.API.Core.Domain;

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Web.Http;
+using Newtonsoft.Json.Linq;
+using VALNEVIK.AccountRight.API.Core.Interfaces.DTOs;
+using VALNEVIK.AccountRight.API.Stubs;
+using VALNEVIK.AccountRight.API.Version2.Controllers;
+
+namespace Backend.Tests
+{
+    /// <summary>The service's own configuration over a fresh copy of stubs/data.json, called in memory.</summary>
+    public sealed class Service : IDisposable
+    {
+        public const string CompanyFile = "3f2c9a1e-5b7d-4c1a-9e8f-1a2b3c4d5e6f";
+
+        private readonly HttpServer server;
+
+        public Service()
+        {
+            var settings = new NameValueCollection { { "DefaultPageSize", "3" }, { "MaxPageSize", "4" } };
+            var engine = CompanyFileEngine.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
+            this.server = new HttpServer(WebApiConfig.Create(new ApiConfiguration(settings), engine, new NullLogWriter()));
+        }
+
+        /// <summary>A client signed in as a bearer user and, optionally, a company-file user.</summary>
+        public HttpClient Client(string user = "admin", string companyFileUser = "Administrator:")
+        {
+            var client = new HttpClient(this.server, false) { BaseAddress = new Uri("http://backend.test/" + CompanyFile + "/") };
+            if (user != null)
+            {
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", user);
+            }
+
+            if (companyFileUser != null)
+            {
+                client.DefaultRequestHeaders.Add("x-valnevik-cftoken", Convert.ToBase64String(Encoding.UTF8.GetBytes(companyFileUser)));
+            }
+
+            return client;
+        }
+
+        public HttpClient Reader() => this.Client("reader", "Reader:read");
+
+        public void Dispose() => this.server.Dispose();
+
+        private sealed class NullLogWriter : IApiRequestLogWriter
+        {
+            public void Write(string message)
+            {
+            }
+        }
+    }
+
+    /// <summary>Calls that answer JSON.</summary>
+    public static class HttpClientExtensions
+    {
+        public static JToken GetJson(this HttpClient client, string path)
+        {
+            var response = client.GetAsync(path).Result;
+            var body = response.Content.ReadAsStringAsync().Result;
+            if (!response.IsSuccessStatusCode)
+            {
+                throw new InvalidOperationException($"GET {path}: {(int)response.StatusCode} {body}");
+            }
+
+            return JToken.Parse(body);
+        }
+
+        public static HttpResponseMessage Send(this HttpClient client, HttpMethod method, string path, object body = null)
+        {
+            var request = new HttpRequestMessage(method, path);
+            if (body != null)
+            {
+                request.Content = new StringContent(body is string ? (string)body : JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
+            }
+
+            return client.SendAsync(request).Result;
+        }
+    }
+}
