@@ -83,7 +83,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers
                     { typeof(IUrlLinker), new UrlLinker() },
                     { typeof(ICompanyFileRepository), this.engine },
                 };
-                var constructor = controllerType.GetConstructors().Single();
+                var constructor = controllerType.GetConstructors().Single(c => c.GetParameters().All(p => services.ContainsKey(p.ParameterType)));
                 return (IHttpController)constructor.Invoke(constructor.GetParameters().Select(p => services[p.ParameterType]).ToArray());
             }
         }

@@ -153,14 +153,15 @@ namespace VALNEVIK.AccountRight.API.Stubs
             }
         }
 
-        /// <summary>The permissions of the roles of the company-file user with that name and password, or null when there is none.</summary>
+        /// <summary>The permissions of the roles of the company-file user with that name and password (none for a company file that is not there), or null when the file has no such user.</summary>
         public IList<string> GetCompanyFileUserPermissions(Guid companyFileId, string name, string password)
         {
             lock (_sync)
             {
                 if (!_files.TryGetValue(companyFileId, out var file))
                 {
-                    return null;
+                    // No such company file: no permissions, and the service answers that it is not found.
+                    return new List<string>();
                 }
 
                 var user = file.Users.FirstOrDefault(u => string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase) && u.Password == (password ?? string.Empty));
@@ -224,39 +225,6 @@ namespace VALNEVIK.AccountRight.API.Stubs
             {
                 var resources = Resources(companyFile, typeName, false);
                 return id != null && resources != null && resources.Remove(Key(id));
-            }
-        }
-
-        /// <summary>The resource with the id, of the type first, else of any type of the company file; null when none.</summary>
-        internal KeyValuePair<string, JObject>? FindAny(IApiCompanyFile companyFile, string typeName, string id)
-        {
-            if (id == null)
-            {
-                return null;
-            }
-
-            lock (_sync)
-            {
-                var own = Resources(companyFile, typeName, false);
-                if (own != null && own.TryGetValue(Key(id), out var resource))
-                {
-                    return new KeyValuePair<string, JObject>(typeName, (JObject)resource.DeepClone());
-                }
-
-                if (companyFile == null || !_files.TryGetValue(companyFile.Id, out var file))
-                {
-                    return null;
-                }
-
-                foreach (var type in file.Resources)
-                {
-                    if (type.Value.TryGetValue(Key(id), out resource))
-                    {
-                        return new KeyValuePair<string, JObject>(type.Key, (JObject)resource.DeepClone());
-                    }
-                }
-
-                return null;
             }
         }
 
@@ -371,15 +339,17 @@ namespace VALNEVIK.AccountRight.API.Stubs
 
         public byte[] GetDocument(IApiCompanyFile companyFile, string id)
         {
-            var found = _engine.FindAny(companyFile, TypeName, id);
+            // A statement is the document of the customer it is asked for by.
+            var source = TypeName.StartsWith("Statement") && TypeName != "Statement" ? "Customer" : TypeName;
+            var found = _engine.Read(companyFile, source, id);
             if (found == null)
             {
                 return null;
             }
 
             var text = new StringBuilder();
-            text.Append(found.Value.Key).Append(' ').Append(CompanyFileEngine.Key(id)).Append('\n');
-            foreach (var value in found.Value.Value.Descendants().OfType<JValue>())
+            text.Append(source).Append(' ').Append(CompanyFileEngine.Key(id)).Append('\n');
+            foreach (var value in found.Descendants().OfType<JValue>())
             {
                 var shown = value.Type == JTokenType.String ? (string)value : value.ToString(Formatting.None).Trim('"');
                 text.Append(value.Path).Append(": ").Append(shown).Append('\n');

@@ -19,10 +19,18 @@ namespace Backend.Tests
 
         private readonly HttpServer server;
 
-        public Service()
+        /// <summary>The service over stubs/data.json, changed by <paramref name="changeData"/> where given; page sizes 3 and at most 4.</summary>
+        public Service(Action<JObject> changeData = null, NameValueCollection settings = null)
         {
-            var settings = new NameValueCollection { { "DefaultPageSize", "3" }, { "MaxPageSize", "4" } };
-            var engine = CompanyFileEngine.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
+            changeData?.Invoke(data);
+            var dataFile = Path.GetTempFileName();
+            File.WriteAllText(dataFile, data.ToString());
+            var engine = CompanyFileEngine.Load(dataFile);
+            File.Delete(dataFile);
+            settings = settings ?? new NameValueCollection();
+            settings.Add("DefaultPageSize", "3");
+            settings.Add("MaxPageSize", "4");
             this.server = new HttpServer(WebApiConfig.Create(new ApiConfiguration(settings), engine, new NullLogWriter()));
         }
 
@@ -68,6 +76,18 @@ namespace Backend.Tests
             }
 
             return JToken.Parse(body);
+        }
+
+        /// <summary>POSTs the body and answers the created resource as GET reads it.</summary>
+        public static JToken Create(this HttpClient client, string path, object body)
+        {
+            var response = client.Send(HttpMethod.Post, path, body);
+            if (response.StatusCode != System.Net.HttpStatusCode.Created)
+            {
+                throw new InvalidOperationException($"POST {path}: {(int)response.StatusCode} {response.Content.ReadAsStringAsync().Result}");
+            }
+
+            return client.GetJson(response.Headers.Location.AbsoluteUri);
         }
 
         public static HttpResponseMessage Send(this HttpClient client, HttpMethod method, string path, object body = null)

@@ -149,7 +149,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>A payroll category amount of a pay advice.</summary>
-    public class EmployeePayrollAdviceLine : ResourceBase
+    public class EmployeePayrollAdviceLine : ExtensibleObject
     {
         public PayrollCategoryLink PayrollCategory { get; set; }
     }
@@ -174,7 +174,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>The hours of one payroll category on a timesheet.</summary>
-    public class TimesheetLine : ResourceBase
+    public class TimesheetLine : ExtensibleObject
     {
         public PayrollCategoryLink PayrollCategory { get; set; }
     }
@@ -265,7 +265,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>One entitlement of an employee.</summary>
-    public class EmployeePayrollEntitlement : ResourceBase
+    public class EmployeePayrollEntitlement : ExtensibleObject
     {
         public PayrollCategoryLink EntitlementCategory { get; set; }
     }
@@ -298,7 +298,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>One payroll category of a standard pay.</summary>
-    public class EmployeeStandardPayLine : ResourceBase
+    public class EmployeeStandardPayLine : ExtensibleObject
     {
         public PayrollCategoryLink PayrollCategory { get; set; }
     }

@@ -126,7 +126,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>A bill or purchase order paid by a supplier payment.</summary>
-    public class SupplierPaymentLine : ResourceBase
+    public class SupplierPaymentLine : ExtensibleObject
     {
         public SupplierPaymentPurchaseLink Purchase { get; set; }
     }
@@ -177,7 +177,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>A purchase a debit settlement is applied to.</summary>
-    public class DebitSettlementLine : ResourceBase
+    public class DebitSettlementLine : ExtensibleObject
     {
         public DebitSettlementLineType Type { get; set; }
 

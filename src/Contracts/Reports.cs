@@ -11,7 +11,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>The profit and loss of one account.</summary>
-    public class ProfitAndLossSummaryBreakdown : ResourceBase
+    public class ProfitAndLossSummaryBreakdown : ExtensibleObject
     {
         public AccountLink Account { get; set; }
     }
@@ -24,7 +24,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>The totals of one tax code.</summary>
-    public class TaxCodeSummaryBreakdown : ResourceBase
+    public class TaxCodeSummaryBreakdown : ExtensibleObject
     {
         public TaxCodeLink TaxCode { get; set; }
     }
@@ -43,7 +43,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>The totals of one payroll category.</summary>
-    public class PayrollCategorySummaryBreakdown : ResourceBase
+    public class PayrollCategorySummaryBreakdown : ExtensibleObject
     {
         public PayrollCategoryLink PayrollCategory { get; set; }
     }

@@ -211,7 +211,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Contracts
     }
 
     /// <summary>A sale a credit settlement is applied to.</summary>
-    public class CreditSettlementLine : ResourceBase
+    public class CreditSettlementLine : ExtensibleObject
     {
         public CreditSettlementLineType Type { get; set; }
 

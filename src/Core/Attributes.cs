@@ -62,6 +62,8 @@ namespace VALNEVIK.AccountRight.API.Core.Base
     /// <summary>The base of every resource: its id and its link.</summary>
     public abstract class ResourceBase : ExtensibleObject
     {
+        /// <summary>Left out of the JSON when empty (a link or request without one).</summary>
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
         public Guid UID { get; set; }
 
         [JsonProperty("URI")]

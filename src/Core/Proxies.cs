@@ -223,13 +223,19 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
         }
     }
 
-    /// <summary>Reads the single resource of a company file.</summary>
+    /// <summary>Reads the single resource of a company file; its link is the request's own.</summary>
     public class ReadOnlyControllerProxy<T> : ReadableControllerProxy<T>
         where T : ResourceBase
     {
         public ReadOnlyControllerProxy(IApiRequestContext requestContext, Func<IApiCompanyFile> createCompanyFileInstance, IReadableRepository<IApiCompanyFile, T, string> repository)
             : base(requestContext, createCompanyFileInstance, repository)
         {
+        }
+
+        protected override void UpdateOtherUris(T entity, HttpRequestMessage request)
+        {
+            base.UpdateOtherUris(entity, request);
+            entity.Uri = request.RequestUri.RewriteUri(this.RequestContext, this.DataCentreLocationCode);
         }
     }
 
