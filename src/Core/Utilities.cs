@@ -36,11 +36,11 @@ namespace VALNEVIK.AccountRight.API.Core.Utilities.Extensions
             }
         }
 
-        /// <summary>The URI with its scheme and host replaced by the data centre's public address, where one is set.</summary>
+        /// <summary>The URI with its root replaced by the data centre's public address, where one is set.</summary>
         public static Uri RewriteUri(this Uri uri, IApiHostingConfiguration configuration, string dataCentreLocationCode)
         {
             var address = configuration.GetDataCentreAddress(dataCentreLocationCode);
-            return address == null ? uri : new UriBuilder(uri) { Scheme = address.Scheme, Host = address.Host, Port = address.Port }.Uri;
+            return address == null ? uri : new Uri(address, uri.PathAndQuery.TrimStart('/'));
         }
 
         /// <summary>Whether the caller asked for a page ($top).</summary>
