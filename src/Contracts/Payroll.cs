@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using VALNEVIK.AccountRight.API.Core;
 using VALNEVIK.AccountRight.API.Core.Base;
 

@@ -49,6 +49,13 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
         /// <summary>The id of the route.</summary>
         protected string RouteId => Convert.ToString(this.UrlHelper.Request.GetRouteData().Values["id"]);
 
+        /// <summary>The value, or a ResourceNotFoundException (404) when there is none.</summary>
+        protected static T Found<T>(T value)
+            where T : class
+        {
+            return value ?? throw new ResourceNotFoundException(ResourceNotFoundErrorCode.Resource);
+        }
+
         protected T Deserialize<T>(string body)
         {
             return JsonConvert.DeserializeObject<T>(body, this.SerializerSettings);
@@ -135,12 +142,7 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
 
         public virtual object Get(Uri requestUri, string id, bool generateUris, string format)
         {
-            var entity = this.Repository.Get(this.CreateCompanyFileInstance(), id);
-            if (entity == null)
-            {
-                throw new ResourceNotFoundException(ResourceNotFoundErrorCode.Resource);
-            }
-
+            var entity = Found(this.Repository.Get(this.CreateCompanyFileInstance(), id));
             if (generateUris)
             {
                 this.UpdateUris(entity, this.UrlHelper.Request);
@@ -313,13 +315,7 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
 
         public byte[] GetDocument(string id, Uri requestUri)
         {
-            var document = ((IRepository3<IApiCompanyFile, T, string>)this.Repository).GetDocument(this.CreateCompanyFileInstance(), id);
-            if (document == null)
-            {
-                throw new ResourceNotFoundException(ResourceNotFoundErrorCode.Resource);
-            }
-
-            return document;
+            return Found(((IRepository3<IApiCompanyFile, T, string>)this.Repository).GetDocument(this.CreateCompanyFileInstance(), id));
         }
     }
 
@@ -337,13 +333,7 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
 
         public virtual object Get(Uri requestUri, string id, bool generateUris, string format)
         {
-            var response = this.Repository.Get(this.CreateCompanyFileInstance(), id);
-            if (response == null)
-            {
-                throw new ResourceNotFoundException(ResourceNotFoundErrorCode.Resource);
-            }
-
-            return this.Linked(response, generateUris);
+            return this.Linked(Found(this.Repository.Get(this.CreateCompanyFileInstance(), id)), generateUris);
         }
 
         public virtual object GetRange(Uri requestUri, bool returnWrappedResources, bool generateUris, string format)
