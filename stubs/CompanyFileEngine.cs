@@ -364,21 +364,22 @@ namespace VALNEVIK.AccountRight.API.Stubs
     {
         private static readonly string TypeName = typeof(TResponse).Name;
         private readonly CompanyFileEngine _engine;
+        private readonly ResourceRepository<TResponse> _kept;
 
         public OperationRepository(CompanyFileEngine engine)
         {
             _engine = engine;
+            _kept = new ResourceRepository<TResponse>(engine);
         }
 
         public TResponse Get(IApiCompanyFile companyFile, string id)
         {
-            var stored = _engine.Read(companyFile, TypeName, id);
-            return stored == null ? default(TResponse) : stored.ToObject<TResponse>(_engine.Serializer);
+            return _kept.Get(companyFile, id);
         }
 
         public IEnumerable<TResponse> GetRange(IApiCompanyFile companyFile)
         {
-            return _engine.ReadAll(companyFile, TypeName).Select(r => r.ToObject<TResponse>(_engine.Serializer)).ToList();
+            return _kept.GetRange(companyFile);
         }
 
         public TResponse Execute(IApiCompanyFile companyFile, string id, TRequest request, OperationContext context)
