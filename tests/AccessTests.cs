@@ -45,6 +45,22 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void SalesNeedTheSaleResource()
+        {
+            using (var service = new Service(data =>
+            {
+                data["Roles"]["InvoiceReader"] = new JArray("SaleInvoice:GET");
+                ((JArray)data["CompanyFiles"][0]["Users"]).Add(JObject.FromObject(new { Name = "Clerk", Password = "c", Roles = new[] { "InvoiceReader" } }));
+            }))
+            {
+                var clerk = service.Client("admin", "Clerk:c");
+                Assert.Equal(HttpStatusCode.OK, clerk.GetAsync("Sale/Invoice").Result.StatusCode);
+                Assert.Equal(HttpStatusCode.Forbidden, clerk.GetAsync("Sale").Result.StatusCode);
+                Assert.Equal(HttpStatusCode.OK, service.Reader().GetAsync("Sale").Result.StatusCode);
+            }
+        }
+
+        [Fact]
         public void CurrentUserListsTheActionsOfEachResourcePath()
         {
             using (var service = new Service())

@@ -98,9 +98,10 @@ namespace Backend.Tests
                         new { Type = "Item", Purchase = new { UID = Uid } },
                         new { Type = "Service", Purchase = new { UID = Uid } },
                         new { Type = "Miscellaneous", Purchase = new { UID = Uid } },
+                        new { Type = "Service" },
                     }
                 });
-                Assert.Equal(new[] { Cf + "Purchase/Bill/" + Uid, Cf + "Purchase/Order/" + Uid, null }, debit["Lines"].Select(l => (string)l["Purchase"]["URI"]));
+                Assert.Equal(new[] { Cf + "Purchase/Bill/" + Uid, Cf + "Purchase/Order/" + Uid, null, null }, debit["Lines"].Select(l => (string)l["Purchase"]?["URI"]));
 
                 var payment = client.Create("Purchase/SupplierPayment", new
                 {

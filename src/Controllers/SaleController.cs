@@ -14,10 +14,10 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
     using VALNEVIK.AccountRight.API.Version2.Contracts;
 
     /// <summary>
-    /// Read-only sales without an AuthoriseResource attribute, unlike the invoice controllers, so
-    /// no resource check is declared on the class.
+    /// Read-only sales, guarded by the Sale resource like the invoice controllers are by theirs.
     /// </summary>
     [Serializable]
+    [AuthoriseResource("Sale")]
     public class SaleController : ReadableBaseController<Sale>
     {
         /// <summary>

@@ -37,9 +37,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 						debitSettlementLine.Purchase.Do(c => c.Uri = RewriteUrlLink(typeof(PurchaseLink), c.UID.ToString(), () => "Bill"));
 						break;
 					case DebitSettlementLineType.Service:
-						// A service line with an empty purchase UID has no order to point at, so
-						// its link is cleared.
-						if (debitSettlementLine.Purchase.UID != Guid.Empty)
+						// A service line with no purchase or an empty purchase UID has no order to
+						// point at, so its link is cleared.
+						if (debitSettlementLine.Purchase.Maybe(c => c.UID, Guid.Empty) != Guid.Empty)
 						{
 							debitSettlementLine.Purchase.Do(
 								c => c.Uri = RewriteUrlLink(typeof(PurchaseLink), c.UID.ToString(), () => "Order"));
