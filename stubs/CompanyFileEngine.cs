@@ -130,7 +130,7 @@ namespace VALNEVIK.AccountRight.API.Stubs
             {
                 var definition = type.IsGenericType ? type.GetGenericTypeDefinition() : null;
                 var arguments = type.GetGenericArguments();
-                if (definition == typeof(IReadableRepository<,,>) || definition == typeof(IRepository2<,,>) || definition == typeof(IRepository3<,,>))
+                if (definition == typeof(IReadableRepository<,,>) || definition == typeof(IMutableRepository<,,>) || definition == typeof(IDocumentMutableRepository<,,>))
                 {
                     return Activator.CreateInstance(typeof(ResourceRepository<>).MakeGenericType(arguments[1]), this);
                 }
@@ -291,7 +291,7 @@ namespace VALNEVIK.AccountRight.API.Stubs
     }
 
     /// <summary>The resources of one type of a company file, with their documents.</summary>
-    public class ResourceRepository<T> : IRepository3<IApiCompanyFile, T, string>
+    public class ResourceRepository<T> : IDocumentMutableRepository<IApiCompanyFile, T, string>
     {
         private static readonly string TypeName = typeof(T).Name;
         private readonly CompanyFileEngine _engine;

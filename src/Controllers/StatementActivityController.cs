@@ -86,7 +86,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             {
                 // Fetching the XPS bytes stays outside the lock, so fetches for several requests
                 // can overlap and only the conversion step is serialised.
-                var xpsBytes = ((IDocumentMutableControllerProxy)MutableProxy).GetDocument(id, Request.RequestUri);
+                var xpsBytes = MutableProxy.GetDocument(id, Request.RequestUri);
 
                 lock (_lockObject)
                 {

@@ -84,7 +84,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             {
                 // The XPS fetch runs outside the lock so several fetches can overlap; only the
                 // conversion below is serialised.
-                var xpsBytes = ((IDocumentMutableControllerProxy)MutableProxy).GetDocument(id, Request.RequestUri);
+                var xpsBytes = MutableProxy.GetDocument(id, Request.RequestUri);
 
                 lock (_lockObject)
                 {

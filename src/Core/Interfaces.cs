@@ -86,7 +86,7 @@ namespace VALNEVIK.AccountRight.API.Core.Interfaces
     }
 
     /// <summary>Reads and writes the resources of one type of a company file.</summary>
-    public interface IRepository2<in TCompanyFile, TEntity, TId> : IReadableRepository<TCompanyFile, TEntity, TId>
+    public interface IMutableRepository<in TCompanyFile, TEntity, TId> : IReadableRepository<TCompanyFile, TEntity, TId>
     {
         /// <summary>Stores a new resource and answers its new id.</summary>
         TId Insert(TCompanyFile companyFile, TEntity entity, OperationContext context);
@@ -99,7 +99,7 @@ namespace VALNEVIK.AccountRight.API.Core.Interfaces
     }
 
     /// <summary>A repository whose resources are also documents.</summary>
-    public interface IRepository3<in TCompanyFile, TEntity, TId> : IRepository2<TCompanyFile, TEntity, TId>
+    public interface IDocumentMutableRepository<in TCompanyFile, TEntity, TId> : IMutableRepository<TCompanyFile, TEntity, TId>
     {
         /// <summary>The document of the resource with that id, or null when there is none.</summary>
         byte[] GetDocument(TCompanyFile companyFile, TId id);
@@ -129,7 +129,7 @@ namespace VALNEVIK.AccountRight.API.Core.DomainMgmt
         /// <summary>The company file of the request, or null when there is none.</summary>
         IApiCompanyFile GetCompanyFile(IApiRequestContext requestContext);
 
-        /// <summary>A repository of the given interface type (IReadableRepository, IRepository2, IRepository3 or IOperationRepository).</summary>
+        /// <summary>A repository of the given interface type (IReadableRepository, IMutableRepository, IDocumentMutableRepository or IOperationRepository).</summary>
         object GetRepository(Type repositoryType);
     }
 }

@@ -250,7 +250,7 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
         {
         }
 
-        protected IRepository2<IApiCompanyFile, T, string> WritableRepository => (IRepository2<IApiCompanyFile, T, string>)this.Repository;
+        protected IMutableRepository<IApiCompanyFile, T, string> WritableRepository => (IMutableRepository<IApiCompanyFile, T, string>)this.Repository;
 
         /// <summary>Creates the resource of the body; the location is its link.</summary>
         public virtual object Post(Uri requestUri, string requestBody, bool generateUris, string contentType, OperationContext context, out Uri location)
@@ -298,24 +298,18 @@ namespace VALNEVIK.AccountRight.API.Core.Controllers.Version2
         }
     }
 
-    /// <summary>A proxy whose resources are also documents.</summary>
-    public interface IDocumentMutableControllerProxy
-    {
-        byte[] GetDocument(string id, Uri requestUri);
-    }
-
     /// <summary>Reads and writes a resource type whose resources are also documents.</summary>
-    public class DocumentMutableControllerProxy<T> : MutableControllerProxy<T>, IDocumentMutableControllerProxy
+    public class DocumentMutableControllerProxy<T> : MutableControllerProxy<T>
         where T : ResourceBase
     {
-        public DocumentMutableControllerProxy(IApiRequestContext requestContext, Func<IApiCompanyFile> createCompanyFileInstance, IRepository2<IApiCompanyFile, T, string> repository)
+        public DocumentMutableControllerProxy(IApiRequestContext requestContext, Func<IApiCompanyFile> createCompanyFileInstance, IMutableRepository<IApiCompanyFile, T, string> repository)
             : base(requestContext, createCompanyFileInstance, repository)
         {
         }
 
         public byte[] GetDocument(string id, Uri requestUri)
         {
-            return Found(((IRepository3<IApiCompanyFile, T, string>)this.Repository).GetDocument(this.CreateCompanyFileInstance(), id));
+            return Found(((IDocumentMutableRepository<IApiCompanyFile, T, string>)this.Repository).GetDocument(this.CreateCompanyFileInstance(), id));
         }
     }
 

@@ -15,7 +15,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
     {
         public SpendMoneyTxnControllerProxy(IApiRequestContext requestContext,
                                       Func<IApiCompanyFile> createCompanyFileInstance,
-                                      IRepository3<IApiCompanyFile, SpendMoneyTxn, string> repository)
+                                      IDocumentMutableRepository<IApiCompanyFile, SpendMoneyTxn, string> repository)
             : base(requestContext, createCompanyFileInstance, repository)
         {
         }

@@ -15,7 +15,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
     {
         public SupplierPaymentControllerProxy(IApiRequestContext requestContext,
           Func<IApiCompanyFile> createCompanyFileInstance,
-          IRepository2<IApiCompanyFile, SupplierPayment, string> repository)
+          IMutableRepository<IApiCompanyFile, SupplierPayment, string> repository)
             : base(requestContext, createCompanyFileInstance, repository)
         {
         }
@@ -34,10 +34,10 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
                 return;
             }
 
-            var existingBill = entity.Lines.Where(t => t.Purchase != null && t.Purchase.Type == PurchaseType.ExistingBill);
-            foreach (var line in existingBill)
+            var existingBillLines = entity.Lines.Where(t => t.Purchase != null && t.Purchase.Type == PurchaseType.ExistingBill);
+            foreach (var line in existingBillLines)
             {
-                var layoutType = (BillLayoutType)line.Purchase.LayoutType;
+                var layoutType = line.Purchase.LayoutType;
                 // The layout name is passed as a delegate, so the link path reflects the bill's
                 // layout.
                 line.Purchase.Uri = RewriteUrlLink(typeof(Bill), line.Purchase.UID.ToString(), layoutType.ToString);
@@ -55,7 +55,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
             foreach (var line in purchaseOrderLines)
             {
                 // Purchase orders reuse the bill layout enum to pick their route.
-                var layoutType = (BillLayoutType)line.Purchase.LayoutType;                
+                var layoutType = line.Purchase.LayoutType;
                 line.Purchase.Uri = RewriteUrlLink(typeof(PurchaseOrder), line.Purchase.UID.ToString(), layoutType.ToString);
             }
         }
