@@ -68,7 +68,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             // background task does not need to inspect request headers itself.
             var requestedFormat = this.RequestedEntityFormat();
 
-            var requestTask = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 // The profiling scope wraps both the proxy call and response creation, so the
                 // logged time includes serialisation; the id and raw query string are part of the
@@ -80,8 +80,6 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
                     return CreateResponseMessage(response, GetMediaType(requestedFormat));
                 }
             });
-
-            return requestTask;
         }
 
         /// <summary>
@@ -104,7 +102,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 
             var requestedFormat = this.RequestedEntityFormat();
 
-            var requestTask = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 using (new StopwatchProfiling(this.RequestLogWriter, string.Format("AccountBudgetController::Get({0})", typeof(AccountBudget).Name)))
                 {
@@ -120,8 +118,6 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
                     return CreateResponseMessage(response, GetMediaType(requestedFormat));
                 }
             });
-
-            return requestTask;
         }
 
         /// <summary>
@@ -157,17 +153,17 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 
             var contentType = this.GetContentType();
 
-            Uri locationLocation;
+            Uri location;
             // WarningsAsErrors lets business-rule warnings abort the update with 412 instead of
             // being returned alongside a successful response.
             var context = new OperationContext { WarningsAsErrors = warningsAsErrors, HttpMethod = "PUT" };
             // The proxy sets the location through the out parameter; it is copied onto the
             // response header afterwards, so a null value leaves Location unset.
-            var response = this.Proxy.Put(this.Request.RequestUri, requestBody, generateUris, contentType, context, out locationLocation);
+            var response = this.Proxy.Put(this.Request.RequestUri, requestBody, generateUris, contentType, context, out location);
 
             // With returnBody false the response carries no message body, only status and headers.
             var responseMessage = CreateResponseMessage(response, GetMediaType(contentType), returnBody: returnBody);
-            responseMessage.Headers.Location = locationLocation;
+            responseMessage.Headers.Location = location;
 
             return responseMessage;
         }
@@ -179,11 +175,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
         /// <exception cref="ValidationException">400 Bad Request</exception>
         protected static void ValidateIdentifier(string id)
         {
-            int parsedInt;
-            // int.TryParse rejects null, empty, whitespace-padded-only-by-sign quirks aside,
-            // decimals and values beyond Int32, so all of these end as a 400 before any repository
-            // access.
-            if (!int.TryParse(id, out parsedInt))
+            int year;
+            // Anything that is not an Int32 ends as a 400 before any repository access.
+            if (!int.TryParse(id, out year))
             {
                 throw new ValidationException(new[]
                 {
@@ -194,7 +188,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             // The identifier here is a year: it must lie in 1900..2100 inclusive, so "1899" and
             // "2101" fail while "2024" passes. Both failures raise the same message and code, so
             // callers cannot tell a non-number from an out-of-range year.
-            if (parsedInt < 1900 || parsedInt > 2100)
+            if (year < 1900 || year > 2100)
             {
                 throw new ValidationException(new[]
                 {

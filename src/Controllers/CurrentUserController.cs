@@ -79,17 +79,17 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             int version = Request.GetApiVersion() ?? 1;
             // Version parsing throws if ProductVersion is null or not a dotted number such as
             // "2013.3".
-            Version v = new Version(companyFile.ProductVersion);
+            Version productVersion = new Version(companyFile.ProductVersion);
             // Entries without a Resource are dropped because no policy can match them and they
             // would produce empty access lists.
-            var versionMap = VALNEVIK.AccountRight.API.Core.Controllers.Version0.VersionMapController.ResourceAvailabilitiesCheck(version, v, companyFile.Country)
+            var userAccess = VALNEVIK.AccountRight.API.Core.Controllers.Version0.VersionMapController.ResourceAvailabilitiesCheck(version, productVersion, companyFile.Country)
                 .Where(r => r.Resource != null)
                 .Select(x => MapVersionMap(resourceUri, authorisationPolicy, x))
                 .ToList();
 
             return new CurrentUser
                        {
-                           UserAccess = versionMap
+                           UserAccess = userAccess
                        };
         }
 
@@ -105,7 +105,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             // Every policy for this resource is evaluated against the current thread principal,
             // and the actions that pass form the access list; a resource with no passing policy
             // yields an empty list, not an omission.
-            var action = authorisationPolicy.Policies.
+            var actions = authorisationPolicy.Policies.
                             Where(p =>
                                 p.Key.Resource == versionmap.Resource && p.Value((System.Security.Claims.ClaimsPrincipal)System.Threading.Thread.CurrentPrincipal)).
                                             Select(p => p.Key.Action);
@@ -115,7 +115,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             return new UserAccess
             {
                 ResourcePath = new Uri(resourceUri + versionmap.ResourcePath),
-                Access = action.ToList()
+                Access = actions.ToList()
             };
         }
     }

@@ -40,7 +40,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
                 // ToList copies the sequence, but the items are the same objects, so the link
                 // changes made here reach the entity that is returned.
                 entity.PayrollCategories.ToList().ForEach(c =>
-                    c.PayrollCategory.Uri = PayrollCategoryControllerExtensions.GeneratePayrollCategoryLink(c.PayrollCategory, UrlHelper, RequestContext, dataCentreLocationCode));
+                    c.PayrollCategory.Uri = c.PayrollCategory.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode));
             }
         }
     }

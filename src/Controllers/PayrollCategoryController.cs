@@ -99,7 +99,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             var routeParameters = new { controller = "PayrollCategory", type = payrollCategoryLink.Type.ToString(), id = payrollCategoryLink.UID };
             // The rewrite applies hosting configuration and the data centre code so the link
             // points at the public address, not the internal route.
-            var relativePath = urlHelper.RewriteUrlLink(
+            var link = urlHelper.RewriteUrlLink(
                 apiConfiguration,
                 "PayrollCategorySubRoute",
                 routeParameters,
@@ -110,7 +110,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
             // removes every occurrence, including any inside the rest of the path. The Uri
             // constructor throws if the rewritten result is not absolute.
             return new Uri(
-                relativePath.Replace("/WagesGroup", string.Empty)
+                link.Replace("/WagesGroup", string.Empty)
                     .Replace("/HourlyGroup", string.Empty));
         }
     }

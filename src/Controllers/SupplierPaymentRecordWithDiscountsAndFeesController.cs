@@ -12,7 +12,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
     /// <summary>
     /// SupplierPaymentRecordWithDiscountsAndFeesController
     /// </summary>
-    [global::System.Serializable]
+    [Serializable]
     [AuthoriseResource("PurchaseSupplierPaymentRecordWithDiscountsAndFees")]
     public class SupplierPaymentRecordWithDiscountsAndFeesController
         : OperationController<SupplierPaymentRecordWithDiscountsAndFees, SupplierPaymentRecordWithDiscountsAndFeesResponse>

@@ -46,10 +46,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
                 // requests can be told apart.
                 using (new StopwatchProfiling(RequestLogWriter, string.Format("TimesheetController::Get({0}, {1}, {2})", typeof(Timesheet).Name, id, Request.RequestUri.Query)))
                 {
-                    var orderedData = Proxy.Get(Request.RequestUri, id, generateUris, requestedFormat);
+                    var timesheet = Proxy.Get(Request.RequestUri, id, generateUris, requestedFormat);
 
-                    var apiResponse = CreateResponseMessage(orderedData, GetMediaType(requestedFormat));
-                    return apiResponse;
+                    return CreateResponseMessage(timesheet, GetMediaType(requestedFormat));
                 }
             });
         }
@@ -76,8 +75,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Controllers
 
                     var resourceRange = Proxy.GetRange(Request.RequestUri, paged, generateUris, requestedFormat);
 
-                    var response = CreateResponseMessage(resourceRange, GetMediaType(requestedFormat));
-                    return response;
+                    return CreateResponseMessage(resourceRange, GetMediaType(requestedFormat));
                 }
             });
         }

@@ -25,7 +25,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 	    {
 	        // Gives null when there is no connection context, and the link rewrite below then gets
 	        // no data centre to target.
-	        var datacentreName = RequestContext
+	        var dataCentreLocationCode = RequestContext
 	            .ConnectionContext
 	            .Maybe(c => c.DataCentreLocationCode, null);
 
@@ -37,7 +37,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 	                id = "AccountBudget",
                     financialYear = entity.FinancialYear
                 }, 
-                datacentreName));
+                dataCentreLocationCode));
 	    }
 	}	
 }

@@ -56,9 +56,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
         /// <param name="request">The incoming http request</param>
         protected override void UpdateOtherUris(Bill entity, HttpRequestMessage request)
         {
-            // Comparing with a nullable already fails for null; the HasValue check adds nothing
-            // but is harmless.
-            if (entity.BillType ==BillLayoutType.Item && entity.BillType.HasValue)
+            if (entity.BillType == BillLayoutType.Item)
             {
                 // Only Item bills have the "/PreConversion/" segment collapsed, e.g.
                 // ".../Bill/PreConversion/Item/{id}" becomes ".../Bill/Item/{id}"; every other

@@ -18,8 +18,7 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 		}
 
 		/// <summary>
-		/// Only the photo link is set here. Unlike the settlement proxy, this override does not
-		/// call the base method.
+		/// Only the photo link is set here; this override does not call the base method.
 		/// </summary>
 		protected override void UpdateOtherUris(Employee entity, HttpRequestMessage request)
 		{

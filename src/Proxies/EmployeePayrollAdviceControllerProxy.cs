@@ -30,13 +30,13 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
 			if (cfId.HasValue)
 			{
 				// A missing connection context passes a null data centre code to the linker.
-				entity.Employer.Do(t => t.URI = new Uri(new UrlLinker().LinkCompanyFile(request, cfId.Value, RequestContext.ConnectionContext.Maybe(c => c.DataCentreLocationCode, (string)null))));
+				entity.Employer.Do(t => t.URI = new Uri(new UrlLinker().LinkCompanyFile(request, cfId.Value, RequestContext.ConnectionContext.Maybe(c => c.DataCentreLocationCode, null))));
 			}
 
 			// A record with no lines gives an empty array, so no pay category links are built.
 			foreach (var line in entity.Lines.Maybe(c => c, new EmployeePayrollAdviceLine[] { }))
 			{
-				line.PayrollCategory.Do(t => t.Uri = t.GeneratePayrollCategoryLink(UrlHelper, RequestContext, RequestContext.ConnectionContext.Maybe(c => c.DataCentreLocationCode, (string)null)));
+				line.PayrollCategory.Do(t => t.Uri = t.GeneratePayrollCategoryLink(UrlHelper, RequestContext, RequestContext.ConnectionContext.Maybe(c => c.DataCentreLocationCode, null)));
 			}
 		}
 	}

@@ -63,9 +63,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
             var wageCategories = entity.Maybe(x => x.Wage.Maybe(y => y.WageCategories));
             if (wageCategories != null)
             {
-                foreach (var z in wageCategories)
+                foreach (var wageCategory in wageCategories)
                 {
-                    z.Uri = z.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
+                    wageCategory.Uri = wageCategory.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
                 }
             }
 
@@ -73,9 +73,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
             var deductions = entity.Maybe(x => x.Deductions);
             if (deductions != null)
             {
-                foreach (var z in deductions)
+                foreach (var deduction in deductions)
                 {
-                    z.Uri = z.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
+                    deduction.Uri = deduction.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
                 }
             }
 
@@ -83,9 +83,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
             var employerExpenses = entity.Maybe(x => x.EmployerExpenses);
             if (employerExpenses != null)
             {
-                foreach (var z in employerExpenses)
+                foreach (var employerExpense in employerExpenses)
                 {
-                    z.Uri = z.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
+                    employerExpense.Uri = employerExpense.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
                 }
             }
 
@@ -93,9 +93,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
             var superannuationCategories = entity.Maybe(x => x.Superannuation.Maybe(y => y.SuperannuationCategories));
             if (superannuationCategories != null)
             {
-                foreach (var z in superannuationCategories)
+                foreach (var superannuationCategory in superannuationCategories)
                 {
-                    z.Uri = z.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
+                    superannuationCategory.Uri = superannuationCategory.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
                 }
             }
 
@@ -105,9 +105,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
                 .Maybe(e => e.Where(t => t.EntitlementCategory != null).Select(t => t.EntitlementCategory));
             if (entitlementCategories != null)
             {
-                foreach (var z in entitlementCategories)
+                foreach (var entitlementCategory in entitlementCategories)
                 {
-                    z.Uri = z.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
+                    entitlementCategory.Uri = entitlementCategory.GeneratePayrollCategoryLink(UrlHelper, RequestContext, dataCentreLocationCode);
                 }
             }
 

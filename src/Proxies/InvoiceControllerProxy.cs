@@ -59,12 +59,9 @@ namespace VALNEVIK.AccountRight.API.Version2.Controllers.Proxies
         /// <param name="request">The http request message.</param>
         protected override void UpdateOtherUris(Invoice entity, HttpRequestMessage request)
         {
-            // InvoiceType is nullable. It is checked before the cast so that a missing type skips
-            // the rewrite rather than throwing.
-            var invoiceTypeNullable = entity.InvoiceType;
             // Only the TimeBilling layout has its link changed. Every other layout keeps the Uri
             // built by the base class.
-            if (invoiceTypeNullable != null && (InvoiceLayoutType) invoiceTypeNullable == InvoiceLayoutType.TimeBilling)
+            if (entity.InvoiceType == InvoiceLayoutType.TimeBilling)
             {
                 // This removes the "/PreConversion/" path segment from the existing link, for
                 // example ".../PreConversion/Invoice/..." becomes ".../Invoice/...". It needs
